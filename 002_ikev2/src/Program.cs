@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using ConnectivityCore.Tunnel;
 using RAS;
 
 namespace ikev2
@@ -57,7 +58,7 @@ namespace ikev2
         static void IpsecConnectionStateChanged(object sender, ConnectionStateChangedEventArgs e)
         {
 
-            if (e.State == VpnConnectionState.Connected)
+            if (e.ConnectionState == ConnectionState.Connected)
             {
                 exitCode = 0;
             }
@@ -67,7 +68,7 @@ namespace ikev2
                 exitCode = 666;
             }
 
-            System.Console.WriteLine($"{e.State}");
+            System.Console.WriteLine($"{e.ConnectionState}");
         }
     }
 }

@@ -1,4 +1,3 @@
-using ConnectivityCore.Shared;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 namespace ConnectivityCore.IPC;

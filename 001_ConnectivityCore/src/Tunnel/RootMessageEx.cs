@@ -1,5 +1,4 @@
 using System;
-using ConnectivityCore.Shared;
 namespace ConnectivityCore.Tunnel;
 
 /// <summary>
