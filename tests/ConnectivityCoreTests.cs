@@ -127,7 +127,7 @@ public class ConnectivityCoreTests
         Assert.Equal(destination, Assert.Single(read).UtilityRequest!.FlashCurrentLogRequest!.Destination);
     }
 
-    [Fact]
+    [Fact(Timeout = 10000)]
     public async Task AClosedPipeGivesOneEmptyMessage()
     {
         var (server, client) = await ConnectPipe();

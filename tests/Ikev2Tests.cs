@@ -36,7 +36,11 @@ public class Ikev2Tests : IDisposable
     [Fact]
     public void FailedDialExitsWith666()
     {
-        Assert.Equal((666 % 256, "Connecting\nDisconnected\n"), Run("localhost", "alice", "", "Office"));
+        var (exitCode, output) = Run("localhost", "alice", "", "Office");
+
+        // The program's timer may print one more "Disconnected" before the process ends.
+        Assert.Equal(666 % 256, exitCode);
+        Assert.StartsWith("Connecting\nDisconnected\n", output);
         Assert.Empty(Directory.GetFiles(_phonebook, "*.connection"));
     }
 
