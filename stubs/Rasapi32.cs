@@ -50,7 +50,8 @@ namespace RAS
         /// </summary>
         public static int Dial(string entryName, string userName, string password)
         {
-            if (!File.Exists(EntryPath(entryName)))
+            var entry = EntryPath(entryName);
+            if (!File.Exists(entry))
             {
                 return ErrorCannotFindPhonebookEntry;
             }
@@ -60,7 +61,7 @@ namespace RAS
             }
             try
             {
-                Dns.GetHostAddresses(File.ReadAllLines(EntryPath(entryName))[2]);
+                Dns.GetHostAddresses(File.ReadAllLines(entry)[2]);
             }
             catch (SocketException)
             {
