@@ -8,7 +8,7 @@ public class Ikev2Tests : IDisposable
 
     public void Dispose() => Directory.Delete(_phonebook, true);
 
-    private (int ExitCode, string Output) Run(params string[] args)
+    private Process Start(params string[] args)
     {
         var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true };
         start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "ikev2.dll"));
@@ -17,20 +17,32 @@ public class Ikev2Tests : IDisposable
             start.ArgumentList.Add(arg);
         }
         start.Environment["RAS_PHONEBOOK"] = _phonebook;
-        using var process = Process.Start(start)!;
+        return Process.Start(start)!;
+    }
+
+    private (int ExitCode, string Output) Run(params string[] args)
+    {
+        using var process = Start(args);
         var output = process.StandardOutput.ReadToEnd();
         process.WaitForExit();
         return (process.ExitCode, output.ReplaceLineEndings("\n"));
     }
 
-    [Fact]
-    public void ConnectThenRemove()
+    [Fact(Timeout = 20000)]
+    public async Task ConnectWatchesTheConnectionUntilRemoved()
     {
-        Assert.Equal((0, "Connecting\nConnected\n"), Run("localhost", "alice", "secret", "Office"));
+        using var connect = Start("localhost", "alice", "secret", "Office");
+        Assert.Equal("Connecting", await connect.StandardOutput.ReadLineAsync());
+        Assert.Equal("Connected", await connect.StandardOutput.ReadLineAsync());
         Assert.True(File.Exists(Path.Combine(_phonebook, "Office.connection")));
 
         Assert.Equal((0, "Disconnected\n"), Run("Office"));
         Assert.Empty(Directory.GetFiles(_phonebook));
+
+        // The running connect sees the connection gone, reports it and ends.
+        Assert.Equal("Disconnected", await connect.StandardOutput.ReadLineAsync());
+        await connect.WaitForExitAsync();
+        Assert.Equal(0, connect.ExitCode);
     }
 
     [Fact]
@@ -38,9 +50,9 @@ public class Ikev2Tests : IDisposable
     {
         var (exitCode, output) = Run("localhost", "alice", "", "Office");
 
-        // The program's timer may print one more "Disconnected" before the process ends.
+        // The dial reports Disconnected, then the watch finds no connection and ends the run.
         Assert.Equal(666 % 256, exitCode);
-        Assert.StartsWith("Connecting\nDisconnected\n", output);
+        Assert.Equal("Connecting\nDisconnected\nDisconnected\n", output);
         Assert.Empty(Directory.GetFiles(_phonebook, "*.connection"));
     }
 

@@ -9,6 +9,8 @@ namespace ikev2
     {
         static readonly IPSec ipsec = new IPSec();
 
+        static readonly TaskCompletionSource disconnected = new TaskCompletionSource();
+
         static int exitCode = 0;
 
         private static string adapter;
@@ -30,7 +32,8 @@ namespace ikev2
                 ipsec.ConnectionStateChanged += IpsecConnectionStateChanged;
                 await ipsec.Connect(gateway, username, password, adapter).ConfigureAwait(false);
 
-                var timer = new System.Threading.Timer(CheckConnection, null, 0, 1000);
+                using var timer = new System.Threading.Timer(CheckConnection, null, 0, 1000);
+                await disconnected.Task.ConfigureAwait(false);
             }
             else if (args.Length == 1)
             {
@@ -52,6 +55,7 @@ namespace ikev2
             if (!ipsec.IpSecConnectionExists(adapter))
             {
                 System.Console.WriteLine($"Disconnected");
+                disconnected.TrySetResult();
             }
         }
 
