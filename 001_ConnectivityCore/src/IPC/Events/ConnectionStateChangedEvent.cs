@@ -47,13 +47,13 @@ public sealed record ConnectionStateChangedEvent : Message
     }
     public bool Equals(ConnectionStateChangedEvent? other)
     {
-        return (object) this == other || (base.Equals((Message?) other) && EqualityComparer<ConnectionState>.Default.Equals(_connectionState, other._connectionState));
+        return (object) this == other || (base.Equals(other) && EqualityComparer<ConnectionState>.Default.Equals(_connectionState, other._connectionState));
     }
 
     /// <summary>
     /// Clone source for with-expressions; a new field must be copied here too.
     /// </summary>
-    private ConnectionStateChangedEvent(ConnectionStateChangedEvent original) : base((Message) original)
+    private ConnectionStateChangedEvent(ConnectionStateChangedEvent original) : base(original)
     {
         _connectionState = original._connectionState;
     }

@@ -92,14 +92,14 @@ public sealed record RootEvent : RootMessage
     }
     public bool Equals(RootEvent? other)
     {
-        return (object) this == other || (base.Equals((RootMessage?) other) && EqualityComparer<ConnectionStateChangedEvent?>.Default.Equals(_connectionStateChanged, other._connectionStateChanged) && EqualityComparer<TrafficChangedEvent?>.Default.Equals(_trafficChanged, other._trafficChanged));
+        return (object) this == other || (base.Equals(other) && EqualityComparer<ConnectionStateChangedEvent?>.Default.Equals(_connectionStateChanged, other._connectionStateChanged) && EqualityComparer<TrafficChangedEvent?>.Default.Equals(_trafficChanged, other._trafficChanged));
     }
 
     /// <summary>
     /// The clone shares the same nested event instances.
     /// </summary>
     private RootEvent(RootEvent original)
-        : base((RootMessage) original)
+        : base(original)
     {
         _connectionStateChanged = original._connectionStateChanged;
         _trafficChanged = original._trafficChanged;

@@ -56,14 +56,14 @@ public sealed record TrafficChangedEvent : Message
     }
     public bool Equals(TrafficChangedEvent? other)
     {
-        return (object) this == other || (base.Equals((Message?) other) && EqualityComparer<long>.Default.Equals(_rx, other._rx) && EqualityComparer<long>.Default.Equals(_tx, other._tx));
+        return (object) this == other || (base.Equals(other) && EqualityComparer<long>.Default.Equals(_rx, other._rx) && EqualityComparer<long>.Default.Equals(_tx, other._tx));
     }
 
     /// <summary>
     /// Clone source for with-expressions; copies both totals.
     /// </summary>
     private TrafficChangedEvent(TrafficChangedEvent original)
-        : base((Message) original)
+        : base(original)
     {
         _rx = original._rx;
         _tx = original._tx;

@@ -76,14 +76,14 @@ public sealed record InitRequest : Message
     /// </summary>
     public bool Equals(InitRequest? other)
     {
-        return (object) this == other || (base.Equals((Message?) other) && EqualityComparer<int>.Default.Equals(_clientProcessId, other._clientProcessId) && EqualityComparer<string>.Default.Equals(_openVPNBinPath, other._openVPNBinPath) && EqualityComparer<string>.Default.Equals(_ikev2BinPath, other._ikev2BinPath));
+        return (object) this == other || (base.Equals(other) && EqualityComparer<int>.Default.Equals(_clientProcessId, other._clientProcessId) && EqualityComparer<string>.Default.Equals(_openVPNBinPath, other._openVPNBinPath) && EqualityComparer<string>.Default.Equals(_ikev2BinPath, other._ikev2BinPath));
     }
 
     /// <summary>
     /// Clone source for with-expressions; every field must be copied here.
     /// </summary>
     private InitRequest(InitRequest original)
-        : base((Message) original)
+        : base(original)
     {
         _clientProcessId = original._clientProcessId;
         _openVPNBinPath = original._openVPNBinPath;
