@@ -26,10 +26,8 @@ public static class JsonMessageConverter
     {
         try
         {
-            var data = JsonConvert.DeserializeObject<T>(value, JsonSerializerSettings);
             // A JSON "null" literal deserializes to null, so an empty message is returned instead.
-            data ??= new T();
-            return data;
+            return JsonConvert.DeserializeObject<T>(value, JsonSerializerSettings) ?? new T();
         }
         catch
         {
