@@ -38,11 +38,11 @@ namespace ikev2
             else if (args.Length == 1)
             {
                 ipsec.RemoveAdapter(args[0]);
-                System.Console.WriteLine($"Disconnected");
+                System.Console.WriteLine("Disconnected");
             }
             else
             {
-                System.Console.WriteLine($"Missing parameters");
+                System.Console.WriteLine("Missing parameters");
             }
 
             // Carries whatever the last reported state set: 0 if it was Connected, 666 otherwise,
@@ -54,7 +54,7 @@ namespace ikev2
         {
             if (!ipsec.IpSecConnectionExists(adapter))
             {
-                System.Console.WriteLine($"Disconnected");
+                System.Console.WriteLine("Disconnected");
                 disconnected.TrySetResult();
             }
         }
